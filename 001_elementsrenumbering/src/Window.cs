@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Architecture;
 using SoltaDex.Revit.CrossAPI;
 using SoltaDex.Revit.Tools;
 using elements_renumbering.Properties;

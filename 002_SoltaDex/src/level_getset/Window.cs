@@ -155,8 +155,8 @@ namespace level_getset
                         finally
                         {
                             // Example: 10 instances, 2 without a level give last 8, errors 2,
-                            // reported as 6 OK, which subtracts errors twice.
-                            report.Add(new Tuple<string, int, int>(elems.First().Category.Name, last - errors, errors));
+                            // reported as 8 OK; last already leaves the errors out.
+                            report.Add(new Tuple<string, int, int>(elems.First().Category.Name, last, errors));
                         }
 
 
@@ -239,7 +239,9 @@ namespace level_getset
 
         private void manualToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            MyMessageBox.info("Prosta aplikacja służąca do zapisywania poziomu elementów w parametrze 'MATpoziom'."
+                + Environment.NewLine + Environment.NewLine + "Wskaż elementy należące do wybranych kategorii i [Ustaw poziom]. "
+                + "Program dodaje parametr do tych kategorii i wpisuje w nim nazwę poziomu każdego ich elementu.", "Pomoc");
         }
 
         private void zadajPytanieToolStripMenuItem_Click(object sender, EventArgs e)

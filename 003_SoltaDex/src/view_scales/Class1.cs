@@ -4,9 +4,7 @@ using System.Reflection;
 using System.Windows;
 
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
-using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.Attributes;
 
 using SoltaDex.Revit.Extensions;
@@ -31,19 +29,19 @@ namespace view_scales
             // Registration handling
             AppActivTool.activeCheck(name, key, p1, 30); //30 days trial
             AppActivTool.lang = (commandData.Application.Application.Language.ToString() == "Polish")
-                ? Lang.Polish : Lang.English;
-            // MaxAllowedPCs is the only status that lets the command run. Any other status shows a
+                ? Lang.PL : Lang.EN;
+            // ACTIVE is the only status that lets the command run. Any other status shows a
             // registration dialog first.
-            if (AppActivTool.status != Active.MaxAllowedPCs)
+            if (AppActivTool.status != Active.ACTIVE)
             {
-                if (AppActivTool.status == Active.DemoPeriod)
+                if (AppActivTool.status == Active.ACTIVE_DEMO)
                     new DemoFullRegistration(name, key, p1, 30).ShowDialog();
                 else
                     new FullRegistration(name, key, p1).ShowDialog();
             }
             // The status is checked again after the dialog, because registering there can change
             // it.
-            if (AppActivTool.status != Active.MaxAllowedPCs)
+            if (AppActivTool.status != Active.ACTIVE)
                 return Result.Cancelled;
 
             Updater.start(version, url);

@@ -13,5 +13,10 @@ namespace SoltaDex.Revit.Extensions
         {
             return Parameters.getParameter(e, paramName);
         }
+
+        public static ElementId getLevelId(this Element e)
+        {
+            return Levels.getLevelId(e);
+        }
     }
 }
