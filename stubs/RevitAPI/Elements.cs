@@ -124,9 +124,9 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        internal string Show()
+        public override string ToString()
         {
-            return Definition.Name + "=" + (value ?? "");
+            return Definition.Name + "=" + value;
         }
     }
 
