@@ -144,7 +144,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class CategorySet : IEnumerable<Category>
+    public class CategorySet
     {
         private readonly List<Category> cats = new List<Category>();
 
@@ -161,16 +161,6 @@ namespace Autodesk.Revit.DB
         public bool Contains(Category c)
         {
             return cats.Any(x => x.Id.Equals(c.Id));
-        }
-
-        public IEnumerator<Category> GetEnumerator()
-        {
-            return cats.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -217,12 +207,6 @@ namespace Autodesk.Revit.DB
             return bindings.ContainsKey(d.Name);
         }
 
-        public Binding get_Item(Definition d)
-        {
-            Binding b;
-            return bindings.TryGetValue(d.Name, out b) ? b : null;
-        }
-
         public bool Insert(Definition d, Binding b)
         {
             return !Contains(d) && Put(d.Name, b);
@@ -257,13 +241,11 @@ namespace Autodesk.Revit.DB
 
     public class DefinitionGroup
     {
-        internal DefinitionGroup(string name)
+        internal DefinitionGroup()
         {
-            Name = name;
             Definitions = new List<Definition>();
         }
 
-        public string Name { get; private set; }
         public IList<Definition> Definitions { get; private set; }
     }
 
@@ -278,7 +260,8 @@ namespace Autodesk.Revit.DB
 
         /// <summary>
         /// Reads Revit's tab-separated shared parameter file: "GROUP id name" and
-        /// "PARAM guid name datatype datacategory group ..." lines; the rest is left out.
+        /// "PARAM guid name datatype datacategory group ..." lines; the rest is left out, and
+        /// every parameter is taken as text.
         /// </summary>
         internal static DefinitionFile Read(string path)
         {
@@ -287,8 +270,8 @@ namespace Autodesk.Revit.DB
             foreach (string line in File.ReadAllLines(path))
             {
                 string[] f = line.Split('\t');
-                if (f[0] == "GROUP" && f.Length > 2)
-                    file.Groups.Add(groups[f[1]] = new DefinitionGroup(f[2]));
+                if (f[0] == "GROUP" && f.Length > 1)
+                    file.Groups.Add(groups[f[1]] = new DefinitionGroup());
                 else if (f[0] == "PARAM" && f.Length > 5 && groups.ContainsKey(f[5]))
                     groups[f[5]].Definitions.Add(new Definition(f[2]));
             }

@@ -185,11 +185,6 @@ namespace Autodesk.Revit.UI.Selection
             this.doc = doc;
         }
 
-        public ICollection<ElementId> GetElementIds()
-        {
-            return ids.ToList();
-        }
-
         public void SetElementIds(ICollection<ElementId> elementIds)
         {
             ids = elementIds.ToList();
