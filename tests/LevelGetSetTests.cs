@@ -40,6 +40,23 @@ namespace Tests
         }
 
         [Fact]
+        public void A_picked_category_with_no_elements_left_is_reported_and_the_others_written()
+        {
+            var app = Model();
+            var seen = Ui.Run(() =>
+            {
+                var w = new Window(new ExternalCommandData(app));
+                w.Show();
+                Ui.Click(w, "button3");
+                // The user deletes the picked window in the model while the window is open.
+                app.ActiveUIDocument.Document.elements.Remove(new Autodesk.Revit.DB.ElementId(20));
+                Ui.Click(w, "button1");
+            });
+            Assert.Equal(new[] { "Raport: Doors: 3 OK, błędy: 1\nWindows: 0 OK, błędy: 0".Replace("\n", System.Environment.NewLine) }, seen);
+            Assert.Equal("Poziom 0", Ui.Value(app, 10, "MATpoziom"));
+        }
+
+        [Fact]
         public void The_command_shows_the_registration_and_opens_no_window_without_a_licence()
         {
             var app = Model();

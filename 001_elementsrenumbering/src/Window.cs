@@ -268,11 +268,13 @@ namespace elements_renumbering
                 catch(Exception)
                 {
                     trans.RollBack();
+                    System.Media.SystemSounds.Hand.Play();
                 }
+                trans.Dispose();
             }
             else
             {
-                trans.RollBack();
+                trans.Dispose();
                 System.Media.SystemSounds.Hand.Play();
             }
         }
@@ -297,7 +299,7 @@ namespace elements_renumbering
 
         private void button2_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void szybkiToolStripMenuItem_Click(object sender, EventArgs e)

@@ -156,7 +156,7 @@ namespace level_getset
                         {
                             // Example: 10 instances, 2 without a level give last 8, errors 2,
                             // reported as 8 OK; last already leaves the errors out.
-                            report.Add(new Tuple<string, int, int>(elems.First().Category.Name, last, errors));
+                            report.Add(new Tuple<string, int, int>(doc.Settings.Categories.get_Item(bic).Name, last, errors));
                         }
 
 
@@ -173,6 +173,7 @@ namespace level_getset
                     // Any other failure undoes the whole transaction, including the parameter
                     // load.
                     t.RollBack();
+                    MyMessageBox.error("Błąd krytyczny, zmiany zostały cofnięte", "Operacja przerwana");
                 }
 
             }
@@ -256,8 +257,8 @@ namespace level_getset
 
         private void button2_Click(object sender, EventArgs e)
         {
-            // Disposing the form closes it and triggers OnFormClosed.
-            Dispose();
+            // Closing the form triggers OnFormClosed and disposes it.
+            Close();
         }
 
         protected override void Dispose(bool disposing)

@@ -33,9 +33,11 @@ namespace SoltaDex.Revit.Tools
 
         public static BitmapImage loadIcon(Bitmap resource, ImageFormat format)
         {
-            // The stream is left open; BitmapImage reads from it when initialised.
+            // The stream is rewound and left open; BitmapImage reads it from the start when
+            // initialised.
             MemoryStream stream = new MemoryStream();
             resource.Save(stream, format);
+            stream.Position = 0;
 
             BitmapImage bmp = new BitmapImage();
             bmp.BeginInit();
