@@ -104,7 +104,7 @@ namespace elements_renumbering
         /// Comparison used to sort by the old label. Convert.ToUInt64 throws on non-numeric text,
         /// which sru catches as a general exception and rolls back. Null text converts to 0.
         /// </summary>
-        private int g(Element e1, Element e2)
+        private int compareMarks(Element e1, Element e2)
         {
             // The built-in mark parameter takes priority, and the shared parameter named by sps is
             // the fallback.
@@ -190,7 +190,7 @@ namespace elements_renumbering
             {
                 ulong dummy;
                 // Example: "12a" is bad only in exact mode. In fast mode it passes here and makes
-                // g throw later.
+                // compareMarks throw later.
                 return (param.AsString() == null || param.AsString().Length == 0
                     || !ulong.TryParse(param.AsString(), out dummy));
             }
@@ -246,10 +246,10 @@ namespace elements_renumbering
                             break;
                         }
                     }
-                    // Sorting happens after bad labels are replaced or removed, so g sees only
-                    // labels that passed isBad.
+                    // Sorting happens after bad labels are replaced or removed, so compareMarks
+                    // sees only labels that passed isBad.
                     el_list.Sort(delegate(Element e1, Element e2)
-                    { return g(e1, e2); });
+                    { return compareMarks(e1, e2); });
                     // New labels start at 1. Example: old labels 7, 3, 12 become 2, 1, 3.
                     for (int i = 0; i < el_list.Count; i++)
                     {
