@@ -160,10 +160,8 @@ namespace elements_renumbering
             UIDocument uidoc = commandData.Application.ActiveUIDocument;
             try
             {
-                Autodesk.Revit.DB.Element el;
-                el = uidoc.pickOne("Wybierz element, należący do typu, którego elementy mają zostać przenumerowane");
-                Autodesk.Revit.DB.Parameter mark;
-                mark = el.get_Parameter(BuiltInParameter.ALL_MODEL_MARK) ?? el.getParameter("Znak");
+                Autodesk.Revit.DB.Element el = uidoc.pickOne("Wybierz element, należący do typu, którego elementy mają zostać przenumerowane");
+                Autodesk.Revit.DB.Parameter mark = el.get_Parameter(BuiltInParameter.ALL_MODEL_MARK) ?? el.getParameter("Znak");
                 if (mark == null)
                 {
                     Raldaria.NET.Utilities.MyMessageBox.warn("Element nie posiada paremetru 'Znak'", "Nieprawidłowy element");
