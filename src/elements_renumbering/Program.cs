@@ -28,7 +28,7 @@ namespace elements_renumbering
 
         #endregion Fields
 
-        #region IExternalEvent
+        #region IExternalApplication
 
         public Result OnShutdown(UIControlledApplication application)
         {
